@@ -28,6 +28,7 @@ public class ChartTests
     public void Show3DSwitchesBarsAndCamera()
     {
         Plugin.Set("Show3D", "true");
+        Plugin.Set("Show3D", "true");
         Assert.IsType<Bar3DSeriesDefinition>(Assert.Single(area.DataSeries).Definition);
         Assert.True(Assert.IsType<CameraExtension>(Assert.Single(area.Extensions)).ZoomEnabled);
         Plugin.Set("Show3D", "false");

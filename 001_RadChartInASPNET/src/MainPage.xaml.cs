@@ -223,8 +223,9 @@ namespace RadChartInASP.NET
         #region Init3DChart
         private void Init3DChart()
         {
-            // Existing extensions are kept. Each call adds another camera after them.
             this.RadChart1.DefaultView.ChartArea.DataSeries.Clear();
+            // Extensions are cleared here so a repeated switch leaves one camera.
+            this.RadChart1.DefaultView.ChartArea.Extensions.Clear();
 
             this.InitChartArea<Telerik.Windows.Controls.Charting.Bar3DSeriesDefinition>();
             // Rotation and zoom in 3D come from this camera.
