@@ -15,7 +15,7 @@ namespace RadChartInASP.NET.Web
         {
             // The handler must be attached before InitColorCombo calls DataBind, or no swatches
             // get filled in.
-            SeriesColorCombo.ItemDataBound += new RadComboBoxItemEventHandler(RadComboBox1_ItemDataBound);
+            SeriesColorCombo.ItemDataBound += new RadComboBoxItemEventHandler(SeriesColorCombo_ItemDataBound);
             InitColorCombo();
         }
 
@@ -40,7 +40,7 @@ namespace RadChartInASP.NET.Web
             SeriesColorCombo.DataBind();
         }
 
-        private void RadComboBox1_ItemDataBound(object sender, RadComboBoxItemEventArgs e)
+        private void SeriesColorCombo_ItemDataBound(object sender, RadComboBoxItemEventArgs e)
         {
             string hexcode = (string)(e.Item as Telerik.Web.UI.ControlItem).DataItem;
 
