@@ -42,7 +42,7 @@ namespace RadChartInASP.NET.Web
 
         private void SeriesColorCombo_ItemDataBound(object sender, RadComboBoxItemEventArgs e)
         {
-            string hexcode = (string)(e.Item as Telerik.Web.UI.ControlItem).DataItem;
+            string hexcode = (string)e.Item.DataItem;
 
             // Index 1 requires the leading '#' that InitColorCombo adds.
             string usedcolor = hexcode.Split('#')[1];
@@ -53,7 +53,7 @@ namespace RadChartInASP.NET.Web
             // red 28, green 214, blue 77.
             panel.BackColor = System.Drawing.Color.FromArgb(Convert.ToInt32(usedcolor, 16));
             Label label = e.Item.FindControl("Label1") as Label;
-            label.Text = (string)(e.Item as Telerik.Web.UI.ControlItem).DataItem;
+            label.Text = (string)e.Item.DataItem;
         }
     }
 }
